@@ -1,3 +1,4 @@
+using System;
 using System.Media;
 using System.Net.Mail;
 using System.IO;
@@ -17,6 +18,17 @@ public sealed partial class MainForm : Form {
         InitializeComponent();
         // Runs once per construction, after the controls exist and before the form is shown.
         SystemSounds.Exclamation.Play();
+    }
+
+    [STAThread]
+    static void Main() {
+        if (new MainForm().ShowDialog() == DialogResult.OK) new SetupForm().ShowDialog();
+    }
+
+    private void InitializeComponent() {
+        panel = new Panel { Dock = DockStyle.Bottom, Height = 30 };
+        panel.Controls.AddRange(new Control[] { firstButton = new Button { Text = "Continue", DialogResult = DialogResult.OK, Dock = DockStyle.Right }, secondButton = new Button { Text = "Exit", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right } });
+        Controls.AddRange(new Control[] { messageLabel = new Label { Dock = DockStyle.Fill, Text = "This program mails one message to every address on a list." }, panel });
     }
     
     protected override void Dispose( bool disposing ) {
@@ -39,6 +51,50 @@ public sealed partial class SetupForm : Form {
         // The default list path is built from the working folder when the form is created, so
         // starting the program from another folder points at a different file.
         listPathTextBox.Text = Directory.GetCurrentDirectory() + "\\TELDAREL_EmailList.csv";
+    }
+
+    private void InitializeComponent() {
+        components = new Container();
+        toolTip = new ToolTip(components);
+        openFileDialog = new OpenFileDialog();
+        settingsGroupBox = new GroupBox { Text = "Settings", Dock = DockStyle.Top, Height = 195 };
+        settingsGroupBox.Controls.AddRange(new Control[] { thirdTextBox = new TextBox(), thirdLabel = new Label { Text = "Subject:" }, listPathTextBox = new TextBox(), listPathLabel = new Label { Text = "Email list:" }, secondTextBox = new TextBox(), secondLabel = new Label { Text = "From:" }, firstTextBox = new TextBox(), firstLabel = new Label { Text = "SMTP server:" } });
+        messageGroupBox = new GroupBox { Text = "Message", Dock = DockStyle.Fill };
+        messageGroupBox.Controls.Add(messageTextBox = new RichTextBox { Dock = DockStyle.Fill });
+        actionGroupBox = new GroupBox { Text = "Actions", Dock = DockStyle.Bottom, Height = 160 };
+        actionGroupBox.Controls.AddRange(new Control[] { fourthTextBox = new TextBox { ReadOnly = true }, fourthLabel = new Label { Text = "Status:" }, fourthButton = new Button { Text = "Close", DialogResult = DialogResult.Cancel }, thirdButton = new Button { Text = "Send" }, secondButton = new Button { Text = "List directory users" }, firstButton = new Button { Text = "Browse..." } });
+        foreach (GroupBox group in new GroupBox[] { settingsGroupBox, actionGroupBox }) foreach (Control control in group.Controls) control.Dock = DockStyle.Top;
+        Controls.AddRange(new Control[] { messageGroupBox, actionGroupBox, settingsGroupBox });
+        toolTip.SetToolTip(listPathTextBox, "Addresses split by lines or commas");
+        firstButton.Click += firstButton_Click;
+        secondButton.Click += secondButton_Click;
+        thirdButton.Click += thirdButton_Click;
+        Height = 640;
+    }
+
+    private void firstButton_Click(object sender, EventArgs e) {
+        if (openFileDialog.ShowDialog() == DialogResult.OK) listPathTextBox.Text = openFileDialog.FileName;
+    }
+
+    private void secondButton_Click(object sender, EventArgs e) {
+        try {
+            entries = new DirectoryLookup().FindAddresses();
+            File.WriteAllLines(listPathTextBox.Text, (string[])entries.ToArray(typeof(string)));
+            fourthTextBox.Text = entries.Count + " addresses listed";
+        } catch (Exception ex) { fourthTextBox.Text = ex.Message; }
+    }
+
+    private void thirdButton_Click(object sender, EventArgs e) {
+        try {
+            entries = new ArrayList();
+            foreach (string line in File.ReadAllLines(listPathTextBox.Text)) {
+                fields = line.Split(',');
+                foreach (string field in fields) if (field.Trim() != "") entries.Add(field.Trim());
+            }
+            SmtpClient client = new SmtpClient(firstTextBox.Text);
+            foreach (string address in entries) client.Send(secondTextBox.Text, address, thirdTextBox.Text, messageTextBox.Text);
+            fourthTextBox.Text = entries.Count + " sent";
+        } catch (Exception ex) { fourthTextBox.Text = ex.Message; }
     }
 
     private System.ComponentModel.IContainer components;
@@ -78,4 +134,10 @@ public sealed class DirectoryLookup {
     /// become recipients.
     /// </summary>
     string filter = "(&(objectClass=user)(mail=*))";
+
+    public ArrayList FindAddresses() {
+        ArrayList addresses = new ArrayList();
+        foreach (SearchResult result in new DirectorySearcher(searchRoot, filter, new string[] { "mail" }).FindAll()) addresses.Add(result.Properties["mail"][0]);
+        return addresses;
+    }
 }

@@ -1,0 +1,14 @@
+public sealed partial class SetupForm {
+    static void Main() {
+        SetupForm form = new SetupForm();
+        form.listPathTextBox.Text = "list.csv";
+        form.secondButton_Click(null, null);
+        System.IO.File.AppendAllText("list.csv", "cid@teldarel.org, ,dan@teldarel.org\n");
+        form.firstTextBox.Text = "localhost";
+        form.secondTextBox.Text = "test@teldarel.org";
+        form.thirdButton_Click(null, null);
+        System.Console.WriteLine(form.fourthTextBox.Text);
+        form.firstTextBox.Text = "";
+        form.thirdButton_Click(null, null);
+    }
+}
