@@ -58,11 +58,11 @@ public sealed partial class SetupForm : Form {
         toolTip = new ToolTip(components);
         openFileDialog = new OpenFileDialog();
         settingsGroupBox = new GroupBox { Text = "Settings", Dock = DockStyle.Top, Height = 195 };
-        settingsGroupBox.Controls.AddRange(new Control[] { thirdTextBox = new TextBox(), thirdLabel = new Label { Text = "Subject:" }, listPathTextBox = new TextBox(), listPathLabel = new Label { Text = "Email list:" }, secondTextBox = new TextBox(), secondLabel = new Label { Text = "From:" }, firstTextBox = new TextBox(), firstLabel = new Label { Text = "SMTP server:" } });
+        settingsGroupBox.Controls.AddRange(new Control[] { subjectTextBox = new TextBox(), thirdLabel = new Label { Text = "Subject:" }, listPathTextBox = new TextBox(), listPathLabel = new Label { Text = "Email list:" }, fromTextBox = new TextBox(), secondLabel = new Label { Text = "From:" }, smtpServerTextBox = new TextBox(), firstLabel = new Label { Text = "SMTP server:" } });
         messageGroupBox = new GroupBox { Text = "Message", Dock = DockStyle.Fill };
         messageGroupBox.Controls.Add(messageTextBox = new RichTextBox { Dock = DockStyle.Fill });
         actionGroupBox = new GroupBox { Text = "Actions", Dock = DockStyle.Bottom, Height = 160 };
-        actionGroupBox.Controls.AddRange(new Control[] { fourthTextBox = new TextBox { ReadOnly = true }, fourthLabel = new Label { Text = "Status:" }, fourthButton = new Button { Text = "Close", DialogResult = DialogResult.Cancel }, thirdButton = new Button { Text = "Send" }, secondButton = new Button { Text = "List directory users" }, firstButton = new Button { Text = "Browse..." } });
+        actionGroupBox.Controls.AddRange(new Control[] { statusTextBox = new TextBox { ReadOnly = true }, fourthLabel = new Label { Text = "Status:" }, fourthButton = new Button { Text = "Close", DialogResult = DialogResult.Cancel }, thirdButton = new Button { Text = "Send" }, secondButton = new Button { Text = "List directory users" }, firstButton = new Button { Text = "Browse..." } });
         foreach (GroupBox group in new GroupBox[] { settingsGroupBox, actionGroupBox }) foreach (Control control in group.Controls) control.Dock = DockStyle.Top;
         Controls.AddRange(new Control[] { messageGroupBox, actionGroupBox, settingsGroupBox });
         toolTip.SetToolTip(listPathTextBox, "Addresses split by lines or commas");
@@ -80,8 +80,8 @@ public sealed partial class SetupForm : Form {
         try {
             entries = new DirectoryLookup().FindAddresses();
             File.WriteAllLines(listPathTextBox.Text, (string[])entries.ToArray(typeof(string)));
-            fourthTextBox.Text = entries.Count + " addresses listed";
-        } catch (Exception ex) { fourthTextBox.Text = ex.Message; }
+            statusTextBox.Text = entries.Count + " addresses listed";
+        } catch (Exception ex) { statusTextBox.Text = ex.Message; }
     }
 
     private void thirdButton_Click(object sender, EventArgs e) {
@@ -91,16 +91,16 @@ public sealed partial class SetupForm : Form {
                 fields = line.Split(',');
                 foreach (string field in fields) if (field.Trim() != "") entries.Add(field.Trim());
             }
-            SmtpClient client = new SmtpClient(firstTextBox.Text);
-            foreach (string address in entries) client.Send(secondTextBox.Text, address, thirdTextBox.Text, messageTextBox.Text);
-            fourthTextBox.Text = entries.Count + " sent";
-        } catch (Exception ex) { fourthTextBox.Text = ex.Message; }
+            SmtpClient client = new SmtpClient(smtpServerTextBox.Text);
+            foreach (string address in entries) client.Send(fromTextBox.Text, address, subjectTextBox.Text, messageTextBox.Text);
+            statusTextBox.Text = entries.Count + " sent";
+        } catch (Exception ex) { statusTextBox.Text = ex.Message; }
     }
 
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.GroupBox settingsGroupBox;
-    private System.Windows.Forms.TextBox firstTextBox;
-    private System.Windows.Forms.TextBox secondTextBox;
+    private System.Windows.Forms.TextBox smtpServerTextBox;
+    private System.Windows.Forms.TextBox fromTextBox;
     private System.Windows.Forms.TextBox listPathTextBox;
     private System.Windows.Forms.Label firstLabel;
     private System.Windows.Forms.Label secondLabel;
@@ -109,11 +109,11 @@ public sealed partial class SetupForm : Form {
     private System.Windows.Forms.RichTextBox messageTextBox;
     private System.Windows.Forms.GroupBox actionGroupBox;
     private System.Windows.Forms.Button firstButton;
-    private System.Windows.Forms.TextBox thirdTextBox;
+    private System.Windows.Forms.TextBox subjectTextBox;
     private System.Windows.Forms.Button secondButton;
     private System.Windows.Forms.Button thirdButton;
     private System.Windows.Forms.OpenFileDialog openFileDialog;
-    private System.Windows.Forms.TextBox fourthTextBox;
+    private System.Windows.Forms.TextBox statusTextBox;
     private System.Windows.Forms.Label thirdLabel;
     private System.Windows.Forms.Button fourthButton;
     private System.Windows.Forms.Label fourthLabel;

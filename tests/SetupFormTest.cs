@@ -4,11 +4,11 @@ public sealed partial class SetupForm {
         form.listPathTextBox.Text = "list.csv";
         form.secondButton_Click(null, null);
         System.IO.File.AppendAllText("list.csv", "cid@teldarel.org, ,dan@teldarel.org\n");
-        form.firstTextBox.Text = "localhost";
-        form.secondTextBox.Text = "test@teldarel.org";
+        form.smtpServerTextBox.Text = "localhost";
+        form.fromTextBox.Text = "test@teldarel.org";
         form.thirdButton_Click(null, null);
-        System.Console.WriteLine(form.fourthTextBox.Text);
-        form.firstTextBox.Text = "";
+        System.Console.WriteLine(form.statusTextBox.Text);
+        form.smtpServerTextBox.Text = "";
         form.thirdButton_Click(null, null);
     }
 }
