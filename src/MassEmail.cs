@@ -62,21 +62,21 @@ public sealed partial class SetupForm : Form {
         messageGroupBox = new GroupBox { Text = "Message", Dock = DockStyle.Fill };
         messageGroupBox.Controls.Add(messageTextBox = new RichTextBox { Dock = DockStyle.Fill });
         actionGroupBox = new GroupBox { Text = "Actions", Dock = DockStyle.Bottom, Height = 160 };
-        actionGroupBox.Controls.AddRange(new Control[] { statusTextBox = new TextBox { ReadOnly = true }, fourthLabel = new Label { Text = "Status:" }, fourthButton = new Button { Text = "Close", DialogResult = DialogResult.Cancel }, thirdButton = new Button { Text = "Send" }, secondButton = new Button { Text = "List directory users" }, firstButton = new Button { Text = "Browse..." } });
+        actionGroupBox.Controls.AddRange(new Control[] { statusTextBox = new TextBox { ReadOnly = true }, fourthLabel = new Label { Text = "Status:" }, fourthButton = new Button { Text = "Close", DialogResult = DialogResult.Cancel }, sendButton = new Button { Text = "Send" }, lookupButton = new Button { Text = "List directory users" }, browseButton = new Button { Text = "Browse..." } });
         foreach (GroupBox group in new GroupBox[] { settingsGroupBox, actionGroupBox }) foreach (Control control in group.Controls) control.Dock = DockStyle.Top;
         Controls.AddRange(new Control[] { messageGroupBox, actionGroupBox, settingsGroupBox });
         toolTip.SetToolTip(listPathTextBox, "Addresses split by lines or commas");
-        firstButton.Click += firstButton_Click;
-        secondButton.Click += secondButton_Click;
-        thirdButton.Click += thirdButton_Click;
+        browseButton.Click += browseButton_Click;
+        lookupButton.Click += lookupButton_Click;
+        sendButton.Click += sendButton_Click;
         Height = 640;
     }
 
-    private void firstButton_Click(object sender, EventArgs e) {
+    private void browseButton_Click(object sender, EventArgs e) {
         if (openFileDialog.ShowDialog() == DialogResult.OK) listPathTextBox.Text = openFileDialog.FileName;
     }
 
-    private void secondButton_Click(object sender, EventArgs e) {
+    private void lookupButton_Click(object sender, EventArgs e) {
         try {
             entries = new DirectoryLookup().FindAddresses();
             File.WriteAllLines(listPathTextBox.Text, (string[])entries.ToArray(typeof(string)));
@@ -84,7 +84,7 @@ public sealed partial class SetupForm : Form {
         } catch (Exception ex) { statusTextBox.Text = ex.Message; }
     }
 
-    private void thirdButton_Click(object sender, EventArgs e) {
+    private void sendButton_Click(object sender, EventArgs e) {
         try {
             entries = new ArrayList();
             foreach (string line in File.ReadAllLines(listPathTextBox.Text)) {
@@ -108,10 +108,10 @@ public sealed partial class SetupForm : Form {
     private System.Windows.Forms.GroupBox messageGroupBox;
     private System.Windows.Forms.RichTextBox messageTextBox;
     private System.Windows.Forms.GroupBox actionGroupBox;
-    private System.Windows.Forms.Button firstButton;
+    private System.Windows.Forms.Button browseButton;
     private System.Windows.Forms.TextBox subjectTextBox;
-    private System.Windows.Forms.Button secondButton;
-    private System.Windows.Forms.Button thirdButton;
+    private System.Windows.Forms.Button lookupButton;
+    private System.Windows.Forms.Button sendButton;
     private System.Windows.Forms.OpenFileDialog openFileDialog;
     private System.Windows.Forms.TextBox statusTextBox;
     private System.Windows.Forms.Label thirdLabel;
